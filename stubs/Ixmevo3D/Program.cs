@@ -93,9 +93,10 @@ namespace Ixmevo3D
                     case "bezier" when words.Length == 2:
                         Console.WriteLine(client.AddBezierSurface(Read<BezierSurfaceItem>(words[1])));
                         return false;
-                    case "cloud" when words.Length > 1:
+                    case "cloud" when words.Skip(1).Any(w => !w.EndsWith(".json")):
                         var files = words.Skip(1).Where(w => !w.EndsWith(".json")).ToList();
-                        var metadata = words.Length > files.Count + 1 ? Read<PointCloudMetadata>(words.Last()) : new PointCloudMetadata
+                        var metadataFile = words.Skip(1).FirstOrDefault(w => w.EndsWith(".json"));
+                        var metadata = metadataFile != null ? Read<PointCloudMetadata>(metadataFile) : new PointCloudMetadata
                         {
                             Name = Path.GetFileName(files[0]),
                             Position = new Vertex3(),
