@@ -26,7 +26,7 @@ namespace VelraVex
 
         /// <summary>
         /// Each patch indexes 16 entries in the shared point list, and valid patches are added as
-        /// one group. This always reports success; errors only go to the command line.
+        /// one group. An error is written to the command line and reported as a failure.
         /// </summary>
         public override Task<StatusResponse> AddBezierSurface(BezierSurfaceItem surface, ServerCallContext context)
         {
@@ -83,6 +83,7 @@ namespace VelraVex
             catch (Exception ex)
             {
                 RhinoApp.WriteLine("Error: " + ex.Message);
+                return Task.FromResult(new StatusResponse { Success = false, Message = ex.Message });
             }
             return Task.FromResult(new StatusResponse { Success = true, Message = string.Empty });
         }
@@ -323,9 +324,6 @@ namespace VelraVex
                             {
                                 tangency = message.Parameters.Tangency;
                             }
-                            // PointSpacing is always taken, even without HasPointSpacing, so it is
-                            // never null once any Parameters message arrives.
-                            pointSpacing = message.Parameters.PointSpacing;
                             if (message.Parameters.HasPointSpacing)
                             {
                                 pointSpacing = message.Parameters.PointSpacing;
@@ -377,8 +375,7 @@ namespace VelraVex
                         polylineIds.Add((edgeSection, polylineId));
                         geometries.Add(polyline);
                     }
-                    // localTolerance is computed but not used; CreatePatch gets the raw tolerance
-                    // with a 0.010 default.
+                    // The tolerance arrives in metres and is converted to model units.
                     var localTolerance = (tolerance ?? 0.003048) / metersPerUnit;
                     var patch = Brep.CreatePatch(
                         geometries,
@@ -391,11 +388,12 @@ namespace VelraVex
                         flexibility: flexibility ?? 1.0,
                         surfacePull: surfacePull ?? 1.0,
                         fixEdges: fixEdges,
-                        tolerance: tolerance ?? 0.010);
+                        tolerance: localTolerance);
                     
                     if (patch == null)
                     {
                         RhinoApp.WriteLine("Could not create surface; try adjusting the tolerenace");
+                        pc.Dispose();
                         return new PointCloudResponse { Success = false, Message = "Could not create surface"};
                     }
                     foreach (var face in patch.Faces)

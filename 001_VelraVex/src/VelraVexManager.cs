@@ -66,6 +66,7 @@ namespace VelraVex
                         }
                     };
                     newServer.Start();
+                    channel?.ShutdownAsync();
                     channel = new Channel($"127.0.0.1:{Ixmevo3DPort}", ChannelCredentials.Insecure);
                     client = new RhinoToIxmevo3DService.RhinoToIxmevo3DServiceClient(channel);
                     var result = client.Connect(new ConnectMessage { Port = RhinoPort });
@@ -117,9 +118,15 @@ namespace VelraVex
                     client = null;
                     server = null;
                     // An RpcException here, such as the other side already being gone, is
-                    // swallowed so shutdown can carry on.
-                    clientRef.Disconnect(new Google.Protobuf.WellKnownTypes.Empty());
-                    serverRef?.ShutdownAsync().Wait();
+                    // swallowed once the local server has been shut down.
+                    try
+                    {
+                        clientRef.Disconnect(new Google.Protobuf.WellKnownTypes.Empty());
+                    }
+                    finally
+                    {
+                        serverRef?.ShutdownAsync().Wait();
+                    }
                 }
                 catch (RpcException) { }
             }

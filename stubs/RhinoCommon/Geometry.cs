@@ -309,14 +309,24 @@ namespace Rhino.Geometry
         public IReadOnlyList<BrepFace> Faces { get; }
 
         /// <summary>
-        /// The stand-in's patch: null when the geometry holds fewer than three distinct points in
-        /// all, else one face spanning their bounding box. The fitting settings are not used.
+        /// The stand-in's patch: null when the point spacing is not above zero, so that the curves
+        /// can't be sampled, or when the geometry holds fewer than three points farther apart than
+        /// the tolerance, else one face spanning the bounding box of its points. The other fitting
+        /// settings are not used.
         /// </summary>
         public static Brep CreatePatch(IEnumerable<GeometryBase> geometry, Surface surface, int uSpans, int vSpans, bool trim, bool tangency,
             double pointSpacing, double flexibility, double surfacePull, bool[] fixEdges, double tolerance)
         {
-            var points = geometry.SelectMany(g => g.Vertices()).Distinct().ToList();
-            if (points.Count < 3)
+            var points = geometry.SelectMany(g => g.Vertices()).ToList();
+            var apart = new List<Point3d>();
+            foreach (var p in points)
+            {
+                if (apart.Count < 3 && apart.All(q => Math.Sqrt((p.X - q.X) * (p.X - q.X) + (p.Y - q.Y) * (p.Y - q.Y) + (p.Z - q.Z) * (p.Z - q.Z)) > tolerance))
+                {
+                    apart.Add(p);
+                }
+            }
+            if (!(pointSpacing > 0) || apart.Count < 3)
             {
                 return null;
             }

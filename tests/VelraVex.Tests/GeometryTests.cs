@@ -89,7 +89,10 @@ namespace VelraVex.Tests
                 Assert.Contains("control point (1,2): 2, 1, 0, 1", text);
 
                 var outside = new BezierSurfaceItem { Points = { item.Points }, Patches = { RowMajor(10) } };
-                var output = Harness.Capture(() => Assert.True(client.AddBezierSurface(outside).Success));
+                StatusResponse failed = null;
+                var output = Harness.Capture(() => failed = client.AddBezierSurface(outside));
+                Assert.False(failed.Success);
+                Assert.NotEmpty(failed.Message);
                 Assert.Contains("Error: ", output);
                 Assert.Equal(before + 1, Doc.Objects.Count());
             });
@@ -206,6 +209,11 @@ namespace VelraVex.Tests
                 Assert.False(reply.Success);
                 Assert.Equal("Could not create surface", reply.Message);
                 Assert.Equal(before, Doc.Objects.Count());
+
+                // 1 mm apart, within a tolerance of 2 mm sent in metres.
+                var near = Records((0, 0, 0, 0), (0.001f, 0, 0, 0), (0, 0.001f, 0, 0));
+                reply = Fit(client, near, new FitSurfaceMessage { Parameters = new FitParameters { Tolerance = 0.002 } });
+                Assert.False(reply.Success);
             });
         }
 

@@ -78,6 +78,16 @@ namespace VelraVex.Tests
             Assert.Equal(1, connected.Disconnects);
             var stopped = new Ixmevo3DToRhinoService.Ixmevo3DToRhinoServiceClient(new Channel("127.0.0.1:3051", ChannelCredentials.Insecure));
             Assert.Throws<RpcException>(() => stopped.IxmevoClosing(new Empty(), deadline: DateTime.UtcNow.AddSeconds(2)));
+
+            // Ixmevo3D has gone without a word, so Disconnect fails.
+            var host = Harness.Load();
+            using (new Peer())
+            {
+                Assert.Equal(Result.Success, host.Run("Ixmevo3DConnect"));
+            }
+            host.Shutdown();
+            stopped = new Ixmevo3DToRhinoService.Ixmevo3DToRhinoServiceClient(new Channel("127.0.0.1:3051", ChannelCredentials.Insecure));
+            Assert.Throws<RpcException>(() => stopped.IxmevoClosing(new Empty(), deadline: DateTime.UtcNow.AddSeconds(2)));
         }
     }
 }
