@@ -61,7 +61,7 @@ namespace VelraVex.Tests
             Directory.CreateDirectory(ConfigFolder);
         }
 
-        public static readonly string PlugInPath = AppContext.BaseDirectory.Replace(Path.Combine("tests", "VelraVex.Tests"), "001_VelraVex") + "VelraVex.dll";
+        public static readonly string PlugInPath = AppContext.BaseDirectory.Replace(Path.Combine("tests", "VelraVex.Tests"), "VelraVex") + "VelraVex.dll";
 
         public static Host Load() => Host.Load(PlugInPath);
 
