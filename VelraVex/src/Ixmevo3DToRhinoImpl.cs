@@ -176,8 +176,6 @@ namespace VelraVex
                             // rewinds so reading starts with those leftovers.
                             message.Points.WriteTo(rawBytes);
                             rawBytes.Seek(0, SeekOrigin.Begin);
-
-                            var numPoints = rawBytes.Length / pointByteSize;
                             
                             // Reads message.Count records; a Count larger than the buffered bytes
                             // makes ReadSingle throw, which fails the whole call.
@@ -213,7 +211,7 @@ namespace VelraVex
                     id = doc.Objects.Add(pc);
                     // Layer changes go through the UI thread. The object is already added, so it
                     // stays on the current layer if no layer can be made.
-                    RhinoApp.InvokeOnUiThread((System.Action)(() =>
+                    RhinoApp.InvokeOnUiThread(() =>
                     {
                         var cloudLayerIndex = GetOrCreateLayer(doc, "Ixmevo Point Clouds", Color.LightSkyBlue);
                         if (cloudLayerIndex.HasValue)
@@ -222,7 +220,7 @@ namespace VelraVex
                             rh.Attributes.LayerIndex = cloudLayerIndex.Value;
                             rh.CommitChanges();
                         }
-                    }));
+                    });
                     RhinoApp.WriteLine($"Finished Receiving {lastPointCloudIndex} of {totalPointClouds}");
                     return new PointCloudResponse { Success = true, Message = "All good", Id = id.ToString() };
                 }
@@ -278,8 +276,6 @@ namespace VelraVex
                             message.Points.WriteTo(rawBytes);
                             rawBytes.Seek(0, SeekOrigin.Begin);
 
-                            var numPoints = rawBytes.Length / pointByteSize;
-
                             for (var j = 0; j < message.Count; j++)
                             {
                                 var x = reader.ReadSingle();
@@ -315,7 +311,6 @@ namespace VelraVex
                         {
                             uSpans = message.Parameters.USpans;
                             vSpans = message.Parameters.VSpans;
-                            int curveDegree = message.Parameters.CurveDegree;
                             if (message.Parameters.HasTrim)
                             {
                                 trim = message.Parameters.Trim;
@@ -402,7 +397,7 @@ namespace VelraVex
                         face.ShrinkSurfaceToEdge();
                     }
                     var patchId = doc.Objects.Add(patch);
-                    RhinoApp.InvokeOnUiThread((System.Action)(() =>
+                    RhinoApp.InvokeOnUiThread(() =>
                     {
                         //Setup Layers for all geometries added
                         var cloudLayerIndex = GetOrCreateLayer(doc, "Ixmevo Point Clouds", Color.LightSkyBlue);
@@ -437,7 +432,7 @@ namespace VelraVex
                             rh.Attributes.LayerIndex = constructedSurfaceLayerIndex.Value;
                             rh.CommitChanges();
                         }
-                    }));
+                    });
                     RhinoApp.WriteLine("Have created a surface with id " + patchId.ToString());
                     doc.Views.Redraw();
                     return new PointCloudResponse { Success = true, Message = "All good", Id = patchId.ToString() };
@@ -459,8 +454,7 @@ namespace VelraVex
         {
             for (int i =0; i < edgeSection.Length; i++)
             {
-                var index = (i + edgeSection.StartIndex) % boundaryLength;
-                yield return index;
+                yield return (i + edgeSection.StartIndex) % boundaryLength;
             }
         }
 
